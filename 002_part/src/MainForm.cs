@@ -37,6 +37,7 @@ public sealed class MainForm : Form
         FormEnter.TbSpiderModel = AppState.TbSpiderModel;
         FormEnter.FormStart = AppState.FormStart;
         FormEnter.PanelSpider = AppState.FormSpider;
+        FormEnter.FormMain = this;
         this.SpiderPanel.Controls.Add(AppState.FormSpider);
     }
 

@@ -136,6 +136,8 @@ namespace Tool.BaseClass
 
 
                 HttpWebResponse myHttpWebResponse = (HttpWebResponse)myHttpWebRequest.GetResponse();
+                // Only the headers are read, so the response is closed at once to free its connection.
+                myHttpWebResponse.Close();
 
                 // A missing content-type header throws here and is swallowed, which leaves encode
                 // empty and falls through to the meta tag scan.

@@ -25,7 +25,7 @@ namespace Tool.BaseClass
         /// <summary>
         /// Reference to the main window, used to send progress back to the interface.
         /// </summary>
-        private FrmMain _mw;
+        private MainForm _mw;
 
         public int CssCode
         {
@@ -69,7 +69,7 @@ namespace Tool.BaseClass
             set { this._JsPath = value; }
         }
 
-        public FrmMain mw
+        public MainForm mw
         {
             get { return this._mw; }
             set { this._mw = value; }
