@@ -22,6 +22,8 @@ namespace Valnovan.Update
             // it is killed.
             Thread.Sleep(500);
             string appname = args[0];
+            // The Log folder is created first, so every log write below has a place to go.
+            Directory.CreateDirectory(Path.Combine(Environment.CurrentDirectory, "Log"));
             try
             {
                 Process[] processes = Process.GetProcessesByName(appname);
@@ -36,9 +38,9 @@ namespace Valnovan.Update
             }
             try
             {
-                // Passing false keeps the Update folder, so its files are copied again on the next
-                // run.
-                MoveDirectory(Path.Combine(Environment.CurrentDirectory, "Update"), Environment.CurrentDirectory, false);
+                // Passing true deletes the Update folder once it is copied, so the next start does
+                // not update again.
+                MoveDirectory(Path.Combine(Environment.CurrentDirectory, "Update"), Environment.CurrentDirectory, true);
                 // The restart runs only if the copy step returned without throwing.
                 Process.Start(Path.Combine(Environment.CurrentDirectory, appname + ".exe"));
             }
@@ -97,8 +99,7 @@ namespace Valnovan.Update
                     }
                     catch (Exception ex)
                     {
-                        // Each failure overwrites the log, so only the last error is kept, and a
-                        // missing Log folder makes this call throw too.
+                        // Each failure overwrites the log, so only the last error is kept.
                         File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Log", "Update.txt"), ex.Message + "\n" + ex.StackTrace);
                         Thread.Sleep(1000);
                         continue;

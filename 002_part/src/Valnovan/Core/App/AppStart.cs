@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Valnovan.Core.App
@@ -60,10 +62,16 @@ namespace Valnovan.Core.App
         }
 
         /// <summary>
-        /// 运行启动动作
+        /// 运行启动动作; 需要更新且 Update 目录中有文件时, 交给更新程序
         /// </summary>
         public void Run(string[] args)
         {
+            string updatePath = Path.Combine(Environment.CurrentDirectory, "Update");
+            if (Model.IsUpdate && Directory.Exists(updatePath) && Directory.GetFiles(updatePath, "*", SearchOption.AllDirectories).Length > 0)
+            {
+                Process.Start(Path.Combine(Environment.CurrentDirectory, "Valnovan.Update.exe"), Path.GetFileNameWithoutExtension(Application.ExecutablePath));
+                return;
+            }
             Model.StartAction?.Invoke();
         }
 
