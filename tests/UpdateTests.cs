@@ -49,6 +49,22 @@ namespace Valnovan.Tests
             return File.Exists(mark) ? File.ReadAllText(mark) : null;
         }
 
+        /// <summary>
+        /// 把编译好的更新程序放进安装目录, 以程序名 name 运行它, 等它结束
+        /// </summary>
+        private bool RunUpdater(string name)
+        {
+            string updater = Path.Combine(Path.GetDirectoryName(new Uri(typeof(UpdateTests).Assembly.CodeBase).LocalPath), "Valnovan.Update.exe");
+            File.Copy(updater, Path.Combine(install, "Valnovan.Update.exe"));
+            Process process = Process.Start(new ProcessStartInfo("mono", "Valnovan.Update.exe " + name) { WorkingDirectory = install, UseShellExecute = false });
+            bool exited = process.WaitForExit(30000);
+            if (!exited)
+            {
+                process.Kill();
+            }
+            return exited;
+        }
+
         [Fact]
         public void RunHandsOverToTheUpdaterWhenUpdateHoldsFiles()
         {
@@ -84,22 +100,37 @@ namespace Valnovan.Tests
         {
             string name = "ValnovanApp" + Guid.NewGuid().ToString("N").Substring(0, 8);
             StageMarker(name + ".exe");
-            string updater = Path.Combine(Path.GetDirectoryName(new Uri(typeof(UpdateTests).Assembly.CodeBase).LocalPath), "Valnovan.Update.exe");
-            File.Copy(updater, Path.Combine(install, "Valnovan.Update.exe"));
             File.WriteAllText(Path.Combine(install, "app.config"), "old");
             Directory.CreateDirectory(Path.Combine(install, "Update", "plugins"));
             File.WriteAllText(Path.Combine(install, "Update", "app.config"), "new");
             File.WriteAllText(Path.Combine(install, "Update", "plugins", "a.dll"), "plugin");
             File.WriteAllText(Path.Combine(install, "Update", "Valnovan.Update.pdb"), "own");
 
-            Process process = Process.Start(new ProcessStartInfo("mono", "Valnovan.Update.exe " + name) { WorkingDirectory = install, UseShellExecute = false });
-            Assert.True(process.WaitForExit(30000));
+            Assert.True(RunUpdater(name));
 
             Assert.Equal("started ", WaitForMark());
             Assert.Equal("new", File.ReadAllText(Path.Combine(install, "app.config")));
             Assert.Equal("plugin", File.ReadAllText(Path.Combine(install, "plugins", "a.dll")));
             Assert.False(File.Exists(Path.Combine(install, "Valnovan.Update.pdb")));
             Assert.False(Directory.Exists(Path.Combine(install, "Update")));
+        }
+
+        [Fact]
+        public void UpdaterGivesUpOnAFileItCannotReplaceAndKeepsUpdate()
+        {
+            string name = "ValnovanApp" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            StageMarker(name + ".exe");
+            // Mono 不在进程之间锁定文件: 目标被同名的目录占用, 每次复制都失败
+            Directory.CreateDirectory(Path.Combine(install, "app.config", "app.config"));
+            Directory.CreateDirectory(Path.Combine(install, "Update"));
+            File.WriteAllText(Path.Combine(install, "Update", "app.config"), "new");
+
+            Assert.True(RunUpdater(name));
+
+            Thread.Sleep(1000);
+            Assert.False(File.Exists(Path.Combine(install, "mark.txt")));
+            Assert.True(File.Exists(Path.Combine(install, "Update", "app.config")));
+            Assert.True(File.Exists(Path.Combine(install, "Log", "Update.txt")));
         }
     }
 }

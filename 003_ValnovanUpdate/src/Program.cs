@@ -41,7 +41,8 @@ namespace Valnovan.Update
                 // Passing true deletes the Update folder once it is copied, so the next start does
                 // not update again.
                 MoveDirectory(Path.Combine(Environment.CurrentDirectory, "Update"), Environment.CurrentDirectory, true);
-                // The restart runs only if the copy step returned without throwing.
+                // The restart runs only if the copy step returned without throwing; after a failed
+                // copy the Update folder is kept, so the next start tries the update again.
                 Process.Start(Path.Combine(Environment.CurrentDirectory, appname + ".exe"));
             }
             catch(Exception ex)
@@ -66,6 +67,7 @@ namespace Valnovan.Update
                 catch (Exception ex)
                 {
                     File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Log", "Update.txt"), ex.Message + "\n" + ex.StackTrace);
+                    throw;
                 }
             }
         }
@@ -83,8 +85,9 @@ namespace Valnovan.Update
             //复制所有文件
             foreach (FileInfo f in files)
             {
-                // A file that fails to copy is retried every second with no limit, so one file
-                // that stays locked keeps the updater running forever.
+                // A file that fails to copy is retried every second, at most ten times, while the
+                // closed application releases it; the last failure is passed on to the caller.
+                int retry = 0;
                 while (true)
                 {
                     try
@@ -101,6 +104,10 @@ namespace Valnovan.Update
                     {
                         // Each failure overwrites the log, so only the last error is kept.
                         File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Log", "Update.txt"), ex.Message + "\n" + ex.StackTrace);
+                        if (++retry >= 10)
+                        {
+                            throw;
+                        }
                         Thread.Sleep(1000);
                         continue;
                     }
