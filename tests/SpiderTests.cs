@@ -303,6 +303,16 @@ namespace Valnovan.Tests
         }
 
         [Fact]
+        public void HeaderCharsetDetectionFreesItsConnection()
+        {
+            site.Add("/gbk.html", "text/html; charset=gbk", Gbk.GetBytes("<html>中文</html>"));
+
+            Assert.Equal(Gbk.WebName, MySystemNet.getEncoding(site.Root + "gbk.html").WebName);
+            Assert.Equal(Gbk.WebName, MySystemNet.getEncoding(site.Root + "gbk.html").WebName);
+            Assert.Equal("<html>中文</html>", MySystemNet.GetContent(site.Root + "gbk.html", Gbk));
+        }
+
+        [Fact]
         public void TryParseIntFallsBackToTheDefault()
         {
             Assert.Equal(12, Utility.TryParseInt("12", 7));

@@ -296,24 +296,33 @@ namespace Tool.BaseClass
             // ContentLength must be set before the request stream is opened, and it must equal the
             // bytes written.
             myHttpWebRequest.ContentLength = byteData.Length;
-            Stream newStream = myHttpWebRequest.GetRequestStream();
-            newStream.Write(byteData, 0, byteData.Length);
-            newStream.Close();
-
-            // 读取返回的结果
-            HttpWebResponse myHttpWebResponse = (HttpWebResponse)myHttpWebRequest.GetResponse();
-            StreamReader sr = new StreamReader(myHttpWebResponse.GetResponseStream(), Encoding.UTF8);
-            string content = sr.ReadToEnd();
-            sr.Close();
-            sr.Dispose();
-
-            if (myHttpWebResponse != null)
+            HttpWebResponse myHttpWebResponse = null;
+            string content;
+            // The cleanup sits in finally, so the response and the connection are released when
+            // writing or reading throws as well.
+            try
             {
-                myHttpWebResponse.Close();
+                Stream newStream = myHttpWebRequest.GetRequestStream();
+                newStream.Write(byteData, 0, byteData.Length);
+                newStream.Close();
+
+                // 读取返回的结果
+                myHttpWebResponse = (HttpWebResponse)myHttpWebRequest.GetResponse();
+                StreamReader sr = new StreamReader(myHttpWebResponse.GetResponseStream(), Encoding.UTF8);
+                content = sr.ReadToEnd();
+                sr.Close();
+                sr.Dispose();
             }
-            if (myHttpWebRequest != null)
+            finally
             {
-                myHttpWebRequest.Abort();
+                if (myHttpWebResponse != null)
+                {
+                    myHttpWebResponse.Close();
+                }
+                if (myHttpWebRequest != null)
+                {
+                    myHttpWebRequest.Abort();
+                }
             }
 
             return content;
@@ -416,7 +425,7 @@ namespace Tool.BaseClass
                     encode = "Unicode";
                 }
                     // ASCII
-                else if (new Regex("<meta(.*?)BIG5(.*?)>", RegexOptions.IgnoreCase).Matches(htmlData).Count > 0)
+                else if (new Regex("<meta(.*?)ASCII(.*?)>", RegexOptions.IgnoreCase).Matches(htmlData).Count > 0)
                 {
                     encode = "ASCII";
                 }
