@@ -328,7 +328,7 @@ namespace Valnovan.CopyWeb.Panels
         /// assigned to pb_load.Value, which must stay within the bar's Minimum..Maximum. Each case
         /// reads only the payload member that matches reportProgress.Event.
         /// </summary>
-        public void backgroundWorker_0_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        public void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             var percentage = e.ProgressPercentage;
             var reportProgress = (ReportProgress) e.UserState;
