@@ -97,7 +97,7 @@ namespace Tool.BaseClass
             }
             catch (Exception ex)
             {
-                content = ex.Message.ToString();
+                content = ex.Message;
             }
 
             // Cleanup runs after the catch as well, so the response is closed even when reading
@@ -141,13 +141,13 @@ namespace Tool.BaseClass
 
                 // A missing content-type header throws here and is swallowed, which leaves encode
                 // empty and falls through to the meta tag scan.
-                string encoderata = myHttpWebResponse.Headers["content-type"].Trim();
-                if (new Regex("charset", RegexOptions.IgnoreCase).Matches(encoderata).Count > 0)
+                string contentType = myHttpWebResponse.Headers["content-type"].Trim();
+                if (new Regex("charset", RegexOptions.IgnoreCase).Matches(contentType).Count > 0)
                 {
                     // Spaces around '=' are collapsed first so that "charset = gbk" still matches
                     // the pattern on the next line.
-                    encoderata = new Regex(@"([ ]*)=([ ]*)", RegexOptions.IgnoreCase).Replace(encoderata, "=");
-                    encode = new Regex("(.*)charset=([^;]*?)").Replace(encoderata, "").Trim();
+                    contentType = new Regex(@"([ ]*)=([ ]*)", RegexOptions.IgnoreCase).Replace(contentType, "=");
+                    encode = new Regex("(.*)charset=([^;]*?)").Replace(contentType, "").Trim();
                 }
             }
             catch
@@ -347,7 +347,7 @@ namespace Tool.BaseClass
                 request.Headers.Add("Accept-Encoding", "gzip, deflate");
                 request.UserAgent = "Mozilla/4.0";
 
-                response = (HttpWebResponse)request.GetResponse();//获取网络资源响应
+                response = request.GetResponse();//获取网络资源响应
                 // Any status that GetResponse does not throw for counts as existing; 4xx and 5xx
                 // throw and give false.
                 result = response != null;
@@ -381,8 +381,7 @@ namespace Tool.BaseClass
         /// <returns></returns>
         public static bool SaveFile(string url, string path, int timeout)
         {
-            DownLoadFile DF = new DownLoadFile();
-            return DF.BeginRequest(url, path, timeout);
+            return new DownLoadFile().BeginRequest(url, path, timeout);
         }
 
         /// <summary>
