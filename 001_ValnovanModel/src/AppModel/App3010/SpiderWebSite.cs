@@ -64,9 +64,9 @@ namespace Valnovan.Model.AppModel.App3010
             // GB2312 bytes differ from UTF-8 for Chinese text, so switching the encoding changes
             // every derived key.
             var buffer = System.Text.Encoding.GetEncoding("GB2312").GetBytes(str);
-            MD5CryptoServiceProvider cryptoTransformSha1 = new MD5CryptoServiceProvider();
+            MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
             //哈希运算
-            var hash = cryptoTransformSha1.ComputeHash(buffer);
+            var hash = md5.ComputeHash(buffer);
             // x2 pads each byte to two digits, e.g. 0x0a becomes "0a", so the length is always 32.
             string res = hash.Aggregate("", (current, t) => current + t.ToString("x2"));
             return res.ToLower();
